@@ -1,11 +1,10 @@
-// A stand-in for the Unity engine: only the members that the mod calls; draws are recorded.
+// A stand-in for Unity: only what the mod calls; draws are recorded.
 namespace UnityEngine;
 
 public record struct Vector2(float x, float y)
 {
     public static Vector2 zero => default;
     public static Vector2 operator *(Vector2 v, float f) => new(v.x * f, v.y * f);
-    public override string ToString() => $"({x:0.###}, {y:0.###})";
 }
 
 public record struct Vector3(float x, float y, float z)
@@ -16,7 +15,6 @@ public record struct Vector3(float x, float y, float z)
     public override string ToString() => $"({x:0.###}, {y:0.###}, {z:0.###})";
 }
 
-// Only a turn about the vertical axis, in radians: all that a heading on the ground needs.
 public record struct Quaternion(float yaw)
 {
     public static Quaternion LookRotation(Vector3 forward) => new(MathF.Atan2(forward.x, forward.z));
@@ -30,14 +28,10 @@ public static class Mathf
     public static float Sqrt(float f) => MathF.Sqrt(f);
 }
 
-public record Mesh(Vector2 size);
-
-public record Material(string name);
-
 public static class Graphics
 {
-    public static readonly List<(Mesh mesh, Vector3 position, Quaternion rotation, Material material)> Drawn = new();
+    public static List<(Vector2 mesh, Vector3 position, Quaternion rotation, string material)> Drawn = [];
 
-    public static void DrawMesh(Mesh mesh, Vector3 position, Quaternion rotation, Material material, int layer) =>
+    public static void DrawMesh(Vector2 mesh, Vector3 position, Quaternion rotation, string material, int layer) =>
         Drawn.Add((mesh, position, rotation, material));
 }

@@ -1,4 +1,4 @@
-// A stand-in for RimWorld's Verse: only the members that the mod and the example call.
+// A stand-in for RimWorld's Verse: only what the mod and the example call.
 using UnityEngine;
 
 namespace Verse;
@@ -13,9 +13,9 @@ public class GraphicData
     public Graphic Graphic;
 }
 
-public record Graphic(Material material)
+public record Graphic(string material)
 {
-    public Material MatSingleFor(Thing thing) => material;
+    public string MatSingleFor(Projectile thing) => material;
 }
 
 public class ThingDef
@@ -29,7 +29,7 @@ public class ThingDef
 
 public static class MeshPool
 {
-    public static Mesh GridPlane(Vector2 size) => new(size);
+    public static Vector2 GridPlane(Vector2 size) => size;
 }
 
 public static class GenGeo
@@ -44,40 +44,32 @@ public static class GenMath
 
 public static class Rand
 {
-    private static readonly Stack<Random> states = new([new()]);
+    static readonly Stack<Random> states = new([new()]);
 
     public static void PushState(int seed) => states.Push(new(seed));
     public static void PopState() => states.Pop();
     public static float Range(float min, float max) => min + states.Peek().NextSingle() * (max - min);
 }
 
-public class TickManager
-{
-    public int TicksGame;
-}
-
 public static class Find
 {
-    public static readonly TickManager TickManager = new();
+    public static class TickManager
+    {
+        public static int TicksGame;
+    }
 }
 
-public abstract class Thing
+public class Projectile
 {
     public ThingDef def;
     public int thingIDNumber;
-
-    public void DrawNowAt(Vector3 drawLoc) => DrawAt(drawLoc);
-    protected abstract void DrawAt(Vector3 drawLoc, bool flip = false);
-}
-
-public class Projectile : Thing
-{
     public Vector3 origin, destination;
-    public float DistanceCoveredFractionArc { get; set; }
+    public float DistanceCoveredFractionArc;
     public Quaternion ExactRotation => Quaternion.LookRotation(destination - origin);
 
-    protected override void DrawAt(Vector3 drawLoc, bool flip = false) =>
-        Graphics.DrawMesh(MeshPool.GridPlane(def.graphicData.drawSize), drawLoc, ExactRotation, def.graphicData.Graphic.MatSingleFor(this), 0);
+    public void DrawNowAt(Vector3 drawLoc) => DrawAt(drawLoc);
+    protected virtual void DrawAt(Vector3 drawLoc, bool flip = false) =>
+        Graphics.DrawMesh(def.graphicData.drawSize, drawLoc, ExactRotation, def.graphicData.Graphic.material, 0);
 }
 
 public class Projectile_Explosive : Projectile;
