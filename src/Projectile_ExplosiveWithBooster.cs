@@ -84,9 +84,7 @@ namespace VTOL_Pelican
             }
             
             float d = arcHeight * GenMath.InverseParabola(DistanceCoveredFractionArc);
-            Vector3 arcOffset = new Vector3(0f, 0f, 1f) * d;
-            
-            return drawLoc + arcOffset;
+            return drawLoc + Vector3.forward * d;
         }
     }
 }

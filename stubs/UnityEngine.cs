@@ -9,6 +9,7 @@ public record struct Vector2(float x, float y)
 
 public record struct Vector3(float x, float y, float z)
 {
+    public static Vector3 forward => new(0f, 0f, 1f);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
     public static Vector3 operator -(Vector3 a, Vector3 b) => a + b * -1f;
     public static Vector3 operator *(Vector3 v, float f) => new(v.x * f, v.y * f, v.z * f);
