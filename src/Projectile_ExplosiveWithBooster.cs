@@ -83,8 +83,8 @@ namespace VTOL_Pelican
                 arcHeight = Mathf.Sqrt(distanceSquared) * 0.2f;
             }
             
-            float d = arcHeight * GenMath.InverseParabola(DistanceCoveredFractionArc);
-            return drawLoc + Vector3.forward * d;
+            float height = arcHeight * GenMath.InverseParabola(DistanceCoveredFractionArc);
+            return drawLoc + Vector3.forward * height;
         }
     }
 }
